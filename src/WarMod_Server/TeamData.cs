@@ -256,11 +256,11 @@ namespace WarMod_Server
                         
                         break;
                     case 2:
-                        // When the first entry is a leader it is written as "GroupLeader" with no
-                        // group number, while later leaders become e.g. ":Group3Leader:name".
+                        // A leader is written with its group number, e.g. "Group3Leader:name", with
+                        // a leading colon unless it is the first entry.
                         if (players == "")
                         {
-                            players = "GroupLeader:" + player.name;
+                            players = "Group" + player.group + "Leader:" + player.name;
                         }
                         else
                         {
