@@ -27,6 +27,13 @@ namespace WarMod_Server
             {
                 Marine.AddPlayer(player, role);
             }
+            // A player with a license who got a role on one team leaves the other one; GetRole gives
+            // null for a role that adds nobody.
+            string identifier = TeamData.GetPlayerIdentifier(player);
+            if (identifier != "" && Blackops.GetRole(role) != null)
+            {
+                (team == 1 ? Marine : Blackops).RemovePlayer(identifier);
+            }
         }
         /// <summary>
         /// Both lists are built fresh on every request, so clients always get the current leaders

@@ -64,7 +64,7 @@ namespace WarMod_Server
         /// Returns the part after the colon of the last identifier containing "license:", or an
         /// empty string when there is none.
         /// </summary>
-        private string GetPlayerIdentifier(Player player)
+        public static string GetPlayerIdentifier(Player player)
         {
             string identifier = "";
             (player.Identifiers).ToList<string>().ForEach(i => 
@@ -107,6 +107,13 @@ namespace WarMod_Server
                         break;
                 }
             }
+            // A new leader takes the lowest group number that no leader holds, so the group of a
+            // leader who left is given again rather than one that is still held.
+            int freeGroup = 1;
+            while (playerDatas.Any(p => p.role == 2 && p.group == freeGroup))
+            {
+                freeGroup++;
+            }
 
             // Requested role 1 yields commander {1, 0} while no commander exists, otherwise falls
             // back to the role 2 rules.
@@ -115,11 +122,11 @@ namespace WarMod_Server
                 case 1:
                     if (hasCommander)
                     {
-                        // At most 9 role 2 leaders, numbered 1 to 9 in join order; with 4 leaders
-                        // already, the next one gets group 5.
+                        // At most 9 role 2 leaders, numbered 1 to 9; with groups 1 to 4 held, the
+                        // next one gets group 5.
                         if (nCpt < 9)
                         {
-                            return new int[]{2, nCpt+1};
+                            return new int[]{2, freeGroup};
                         }
                         else
                         {
@@ -179,7 +186,7 @@ namespace WarMod_Server
                 case 2:
                     if (nCpt < 9)
                     {
-                        return new int[] { 2, nCpt + 1 };
+                        return new int[] { 2, freeGroup };
                     }
                     else
                     {

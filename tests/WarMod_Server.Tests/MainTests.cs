@@ -32,15 +32,24 @@ namespace WarMod_Server.Tests
         }
 
         [Fact]
-        public void AddRolePutsTeam1InBlackopsAndTeam2InMarine()
+        public void AddRolePutsTeam1InBlackopsAndTeam2InMarineAndLeavesTheOther()
         {
             string[] sent = Sent(main =>
             {
                 main.AddPlayer(Ann, 2, 1);
                 main.AddPlayer(Ben, 1, 1);
                 main.GetPlayers(Cid);
+                main.AddPlayer(Ben, 2, 3);
+                main.GetPlayers(Cid);
+                main.AddPlayer(Ben, 2, 2);
+                main.GetPlayers(Cid);
             });
-            Assert.Equal(new[] { "[to Cid] Client:GetPlayers \"commander:Ben\" \"commander:Ann\"" }, sent);
+            Assert.Equal(new[]
+            {
+                "[to Cid] Client:GetPlayers \"commander:Ben\" \"commander:Ann\"",
+                "[to Cid] Client:GetPlayers \"commander:Ben\" \"commander:Ann\"",
+                "[to Cid] Client:GetPlayers \"\" \"commander:Ann:Group1Leader:Ben\"",
+            }, sent);
         }
 
         [Fact]

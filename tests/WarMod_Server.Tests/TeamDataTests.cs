@@ -58,6 +58,13 @@ namespace WarMod_Server.Tests
 
             Assert.Equal("Ben:Ann:Cid:Cid", string.Join(":", team.playerDatas.Select(p => p.name)));
             Assert.Equal("2/1 1/0 2/2 2/3", RolesAndGroups(team));
+
+            var leaders = new TeamData("Blackops");
+            leaders.AddPlayer(Licensed("Ann"), 2);
+            leaders.AddPlayer(Licensed("Ben"), 2);
+            leaders.AddPlayer(Licensed("Cid"), 2);
+            leaders.AddPlayer(Licensed("Ann"), 2);
+            Assert.Equal("2/2 2/3 2/1", RolesAndGroups(leaders));
         }
 
         [Fact]
