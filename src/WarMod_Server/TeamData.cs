@@ -67,21 +67,14 @@ namespace WarMod_Server
         public static string GetPlayerIdentifier(Player player)
         {
             string identifier = "";
-            (player.Identifiers).ToList<string>().ForEach(i => 
+            player.Identifiers.ToList().ForEach(i => 
             {
                 if (i.Contains("license:"))
                 {
                     identifier = i.Split(':')[1];
                 }
             });
-            if (identifier == "")
-            {
-                return identifier;
-            }
-            else
-            {
-                return identifier;
-            }
+            return identifier;
         }
 
         /// <summary>
